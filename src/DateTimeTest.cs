@@ -19,7 +19,7 @@ public class DateTimeTest : MonoBehaviour {
 		isgood = true ;
 		lastdoTime.text = PlayerPrefs.GetString("上次遊戲時間");
 	
-		if (lastdoTime == null) {
+		if (lastdoTime.text == "") {
 			lastdoTime.text = "你第一次";
 		}
 

@@ -15,7 +15,7 @@ public class ShihowManager : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		SanShoot1 =PlayerPrefs.GetInt ("散射是否兌換");
+		SanShoot1 =PlayerPrefs.GetInt ("散射是否兌換", 1);
 		
 	}
 	

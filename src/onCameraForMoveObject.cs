@@ -50,6 +50,7 @@ public class onCameraForMoveObject : MonoBehaviour
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))
             {
+                mymousepoint.transform.position = hit.point;
                 if (Input.GetMouseButtonDown(0))
                 {
                     if (hit.transform.gameObject.tag == "floor")
