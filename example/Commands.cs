@@ -35,7 +35,7 @@ public static class Commands
 					Input.Release();
 					break;
 				case "wait":
-					for (int i = 0; i < Math.Round(Number(words[1]) / FrameLength) && !Engine.HasQuit; i++)
+					for (int i = 0; i < Math.Round(Number(words[1]) / FrameLength); i++)
 					{
 						Engine.Frame(FrameLength);
 					}
