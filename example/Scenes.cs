@@ -93,141 +93,62 @@ public static class Scenes
 		wall.transform.position = new Vector3(19, 0.5f, 0);
 		wall.gameObject.AddComponent<Collider>();
 
-		var ball = Prefab<onSnowBall>("SnowBall", "snowball");
+		var ball = Prefab<onSnowBall>("onSnowBall", "snowball");
 		var bom = Prefab<SnowBallBom>("SnowBallBom", "Untagged");
-		var health = Script<onDeezanHealthMn>();
+		Script<onDeezanHealthMn>();
 
-		var player = Thrower<onMyController>("Player", 0, -6);
-		var me = player.GetComponent<onMyController>();
-		player.AddComponent<onCantMove>();
-		me.myHP = 5;
-		me.myTeam = 1;
-		me.an1 = player.GetComponent<Animator>();
-		me.myFirePoint = player.transform.Find("FirePoint").gameObject;
-		me.mySelectPlane = player.transform.Find("SelectPlane").gameObject;
-		me.mySnowBall = ball;
-		me.mySkill2SnowBall = Prefab<Skill2SnowBall>("Skill2SnowBall", "Skill2SnowBall");
-		me.mySkillPointTOP = Child(player, "SkillPointTOP", 1, 1.2f);
-		me.mySkillPointTOP2 = Child(player, "SkillPointTOP2", 0.5f, 1.2f);
-		me.mySkillPointTOP3 = Child(player, "SkillPointTOP3", 0, 1.2f);
-		me.mySkillPointMid = Child(player, "SkillPointMid", -0.5f, 1.2f);
-		me.mySkillPointDown = Child(player, "SkillPointDown", -1, 1.2f);
-		me.mySkillSnowBallOneTop = Prefab<SkillOneSnowBallTOP>("SkillOneSnowBallTOP", "snowball");
-		me.mySkillSnowBallOneTop2 = Prefab<SkillOneSnowBallTOP2>("SkillOneSnowBallTOP2", "snowball");
-		me.mySkillSnowBallOneTop3 = Prefab<SkillOneSnowBallTOP3>("SkillOneSnowBallTOP3", "snowball");
-		me.mySkillSnowBallOneMid = Prefab<SkillOneSnowBallMid>("SkillOneSnowBallMid", "snowball");
-		me.mySkillSnowBallOneDown = Prefab<SkillOneSnowBallDown>("SkillOneSnowBallDown", "snowball");
+		var player = Character<onMyController>("Player", 0, -6, ball);
+		player.gameObject.AddComponent<onCantMove>();
+		player.myHP = 5;
+		player.myTeam = 1;
+		player.isAutoAttack = false;
+		player.mySkill2SnowBall = Prefab<Skill2SnowBall>("Skill2SnowBall", "Skill2SnowBall");
+		player.mySkillPointTOP = Child(player.gameObject, "SkillPointTOP", 1, 1.2f);
+		player.mySkillPointTOP2 = Child(player.gameObject, "SkillPointTOP2", 0.5f, 1.2f);
+		player.mySkillPointTOP3 = Child(player.gameObject, "SkillPointTOP3", 0, 1.2f);
+		player.mySkillPointMid = Child(player.gameObject, "SkillPointMid", -0.5f, 1.2f);
+		player.mySkillPointDown = Child(player.gameObject, "SkillPointDown", -1, 1.2f);
+		player.mySkillSnowBallOneTop = Prefab<SkillOneSnowBallTOP>("SkillOneSnowBallTOP", "snowball");
+		player.mySkillSnowBallOneTop2 = Prefab<SkillOneSnowBallTOP2>("SkillOneSnowBallTOP2", "snowball");
+		player.mySkillSnowBallOneTop3 = Prefab<SkillOneSnowBallTOP3>("SkillOneSnowBallTOP3", "snowball");
+		player.mySkillSnowBallOneMid = Prefab<SkillOneSnowBallMid>("SkillOneSnowBallMid", "snowball");
+		player.mySkillSnowBallOneDown = Prefab<SkillOneSnowBallDown>("SkillOneSnowBallDown", "snowball");
 		Prefab<onSnowBallNew>("onSnowBallNew", "snowball");
-		camera.FirePoint = me.myFirePoint;
-		camera.SnowWall = Prefab<onSnowWallTriger>("SnowWall", "Untagged");
+		camera.FirePoint = player.myFirePoint;
+		camera.SnowWall = Prefab<onSnowWallTriger>("onSnowWallTriger", "Untagged");
 		camera.SnowWall.GetComponent<Collider>().radius = 1.5f;
-		var trigger = Script<onMyTeamTrigger>("PlayerTrigger");
-		trigger.transform.parent = player.transform;
-		trigger.gameObject.AddComponent<Collider>();
-		trigger.myFatherObject = player;
-		trigger.an1 = me.an1;
-		trigger.SnowBallBom = bom;
+		var trigger = Trigger<onMyTeamTrigger>(player, "PlayerTrigger", bom);
 		trigger.hp = new GameObject("PlayerTrigger.hp").AddComponent<Slider>();
-		trigger.hp.value = me.myHP;
+		trigger.hp.value = player.myHP;
 
-		var friend1 = Thrower<OnFriend1Controller>("Friend1", -4, -5).GetComponent<OnFriend1Controller>();
-		friend1.myHP = 3;
+		var friend1 = Character<OnFriend1Controller>("Friend1", -4, -5, ball);
 		friend1.myTeam = 2;
-		friend1.an1 = friend1.GetComponent<Animator>();
-		friend1.myFirePoint = friend1.transform.Find("FirePoint").gameObject;
-		friend1.mySelectPlane = friend1.transform.Find("SelectPlane").gameObject;
-		friend1.mySnowBall = ball;
-		friend1.myMoveSpeed = 1.5f;
-		friend1.myThrowForceaddr = 1;
-		friend1.myMaxThrowForce = 3;
-		friend1.isAutoAttack = true;
-		var trigger1 = Script<OnFriendTriger>("Friend1Trigger");
-		trigger1.transform.parent = friend1.transform;
-		trigger1.gameObject.AddComponent<Collider>();
-		trigger1.gameObject.AddComponent<FriendDontShootMe>();
-		trigger1.myFatherObject = friend1.gameObject;
-		trigger1.an1 = friend1.an1;
-		trigger1.SnowBallBom = bom;
-
-		var friend2 = Thrower<OnFriend1Controller2>("Friend2", 4, -5).GetComponent<OnFriend1Controller2>();
-		friend2.myHP = 3;
+		Trigger<OnFriendTriger>(friend1, "Friend1Trigger", bom).gameObject.AddComponent<FriendDontShootMe>();
+		var friend2 = Character<OnFriend1Controller2>("Friend2", 4, -5, ball);
 		friend2.myTeam = 3;
-		friend2.an1 = friend2.GetComponent<Animator>();
-		friend2.myFirePoint = friend2.transform.Find("FirePoint").gameObject;
-		friend2.mySelectPlane = friend2.transform.Find("SelectPlane").gameObject;
-		friend2.mySnowBall = ball;
-		friend2.myThrowForceaddr = 1;
-		friend2.myMaxThrowForce = 3;
-		friend2.isAutoAttack = true;
-		var trigger2 = Script<OnFriendTriger1>("Friend2Trigger");
-		trigger2.transform.parent = friend2.transform;
-		trigger2.gameObject.AddComponent<Collider>();
-		trigger2.gameObject.AddComponent<FriendDontShootMe>();
-		trigger2.myFatherObject = friend2.gameObject;
-		trigger2.an1 = friend2.an1;
-		trigger2.SnowBallBom = bom;
-
+		Trigger<OnFriendTriger1>(friend2, "Friend2Trigger", bom).gameObject.AddComponent<FriendDontShootMe>();
 		// The teammates carry a controller as the player does, for onSnowBall to read; it does not run.
-		var m2 = Thrower<M2>("M2", -9, -9).GetComponent<M2>();
-		m2.myHP = 3;
-		m2.myFirePoint = m2.transform.Find("FirePoint").gameObject;
-		m2.mySelectPlane = m2.transform.Find("SelectPlane").gameObject;
-		m2.mySnowBall = ball;
-		m2.myThrowForceaddr = 1;
-		m2.myMaxThrowForce = 3;
-		m2.isAutoAttack = true;
-		m2.gameObject.AddComponent<onMyController>().enabled = false;
-		var m3 = Thrower<M3>("M3", 9, -9).GetComponent<M3>();
-		m3.myHP = 3;
-		m3.myFirePoint = m3.transform.Find("FirePoint").gameObject;
-		m3.mySelectPlane = m3.transform.Find("SelectPlane").gameObject;
-		m3.mySnowBall = ball;
-		m3.myMoveSpeed = 1.5f;
-		m3.myThrowForceaddr = 1;
-		m3.myMaxThrowForce = 3;
-		m3.isAutoAttack = true;
-		m3.gameObject.AddComponent<onMyController>().enabled = false;
-		camera.myTeam = new[] { null, player, m2.gameObject, m3.gameObject };
+		var m2 = Character<M2>("M2", -9, -9, ball).gameObject;
+		var m3 = Character<M3>("M3", 9, -9, ball).gameObject;
+		m2.AddComponent<onMyController>().enabled = false;
+		m3.AddComponent<onMyController>().enabled = false;
+		camera.myTeam = new[] { null, player.gameObject, m2, m3 };
 		camera.myTeamMod = 1;
 
 		// The enemies face the player's side and throw toward it.
-		var enemyBall = Prefab<onSnowBall_deezan>("SnowBall_D", "snowball_D");
+		var enemyBall = Prefab<onSnowBall_deezan>("onSnowBall_deezan", "snowball_D");
 		var bomBig = Prefab<SnowBallBom>("SnowBallBomBig", "Untagged");
-		var enemy1 = Enemy<onDeeZan>("Enemy1", 0, 5).GetComponent<onDeeZan>();
-		enemy1.an1 = enemy1.GetComponent<Animator>();
-		enemy1.Auds = enemy1.GetComponent<AudioSource>();
-		enemy1.myFirePoint = enemy1.transform.Find("FirePoint").gameObject;
-		enemy1.mySnowBall = enemyBall;
-		enemy1.mySnowBallBom = bom;
-		enemy1.mySnowBallBomBig = bomBig;
-		enemy1.myThrowForceaddr = 1;
-		enemy1.myMaxThrowForce = 2;
-		var enemy2 = Enemy<onDeeZan2>("Enemy2", -7, 9).GetComponent<onDeeZan2>();
-		enemy2.an1 = enemy2.GetComponent<Animator>();
-		enemy2.Auds = enemy2.GetComponent<AudioSource>();
-		enemy2.myFirePoint = enemy2.transform.Find("FirePoint").gameObject;
-		enemy2.mySnowBall = enemyBall;
-		enemy2.mySnowBallBom = bom;
-		enemy2.mySnowBallBomBig = bomBig;
-		enemy2.myThrowForceaddr = 1;
-		enemy2.myMaxThrowForce = 2;
-		var enemy3 = Enemy<onDeeZan3>("Enemy3", 7, 9).GetComponent<onDeeZan3>();
-		enemy3.an1 = enemy3.GetComponent<Animator>();
-		enemy3.Auds = enemy3.GetComponent<AudioSource>();
-		enemy3.myFirePoint = enemy3.transform.Find("FirePoint").gameObject;
-		enemy3.mySnowBall = enemyBall;
-		enemy3.mySnowBallBom = bom;
-		enemy3.mySnowBallBomBig = bomBig;
-		enemy3.myThrowForceaddr = 1;
-		enemy3.myMaxThrowForce = 2;
+		Enemy<onDeeZan>("Enemy1", 0, 5, enemyBall, bom, bomBig);
+		Enemy<onDeeZan2>("Enemy2", -7, 9, enemyBall, bom, bomBig);
+		Enemy<onDeeZan3>("Enemy3", 7, 9, enemyBall, bom, bomBig);
 
 		Script<FirstPlayManager>();
 		var bar = Script<HpUiBar>();
 		bar.slider = trigger.hp;
-		bar.target = player;
+		bar.target = player.gameObject;
 		var label = Script<onUGUI_Texturefollow>();
 		label.gameObject.AddComponent<Text>().text = "Enemy1";
-		label.target = enemy1.gameObject;
+		label.target = GameObject.Find("Enemy1");
 		label.Offset = new Vector3(0, 40, 0);
 		label.a = (RectTransform)label.transform;
 		var battleMusic = Script<MusicController0>();
@@ -244,27 +165,57 @@ public static class Scenes
 		return child;
 	}
 
-	// A character: its script, an animator, a select plane under it and a fire point in front.
-	static GameObject Thrower<T>(string name, float x, float z) where T : MonoBehaviour, new()
+	// A character: its script, set as an inspector would set one that throws by itself, an
+	// animator where the script plays one, a select plane under it and a fire point in front.
+	// The characters' scripts are classes of their own with the same fields.
+	static T Character<T>(string name, float x, float z, GameObject ball) where T : MonoBehaviour, new()
 	{
-		var o = Script<T>(name).gameObject;
+		var script = Script<T>(name);
+		var o = script.gameObject;
 		o.transform.position = new Vector3(x, 0.5f, z);
-		o.AddComponent<Animator>();
-		Child(o, "SelectPlane", 0, 0).AddComponent<MeshRenderer>();
-		Child(o, "FirePoint", 0, 1.2f);
-		return o;
+		typeof(T).GetField("an1")?.SetValue(script, o.AddComponent<Animator>());
+		dynamic c = script;
+		c.myHP = 3;
+		c.myFirePoint = Child(o, "FirePoint", 0, 1.2f);
+		c.mySelectPlane = Child(o, "SelectPlane", 0, 0);
+		o.transform.Find("SelectPlane").gameObject.AddComponent<MeshRenderer>();
+		c.mySnowBall = ball;
+		c.myMoveSpeed = 1.5f;
+		c.myThrowForceaddr = 1;
+		c.myMaxThrowForce = 3;
+		c.isAutoAttack = true;
+		return script;
 	}
 
-	static GameObject Enemy<T>(string name, float x, float z) where T : MonoBehaviour, new()
+	// The collider under a character that takes its hits.
+	static T Trigger<T>(Component character, string name, GameObject bom) where T : MonoBehaviour, new()
 	{
-		var o = Script<T>(name).gameObject;
+		var script = Script<T>(name);
+		script.transform.parent = character.transform;
+		script.gameObject.AddComponent<Collider>();
+		dynamic c = script;
+		c.myFatherObject = character.gameObject;
+		c.an1 = character.GetComponent<Animator>();
+		c.SnowBallBom = bom;
+		return script;
+	}
+
+	static void Enemy<T>(string name, float x, float z, GameObject ball, GameObject bom, GameObject bomBig) where T : MonoBehaviour, new()
+	{
+		var script = Script<T>(name);
+		var o = script.gameObject;
 		o.tag = "deezan";
 		o.transform.position = new Vector3(x, 0.5f, z);
-		o.AddComponent<Animator>();
-		o.AddComponent<AudioSource>();
 		o.AddComponent<SphereCollider>();
-		Child(o, "FirePoint", 0, -1.2f);
-		return o;
+		dynamic c = script;
+		c.an1 = o.AddComponent<Animator>();
+		c.Auds = o.AddComponent<AudioSource>();
+		c.myFirePoint = Child(o, "FirePoint", 0, -1.2f);
+		c.mySnowBall = ball;
+		c.mySnowBallBom = bom;
+		c.mySnowBallBomBig = bomBig;
+		c.myThrowForceaddr = 1;
+		c.myMaxThrowForce = 2;
 	}
 
 	// A prefab stays out of the running scene until Instantiate makes an active copy of it.

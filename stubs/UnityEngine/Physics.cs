@@ -26,15 +26,10 @@ namespace UnityEngine
 		public Vector3 velocity;
 	}
 
+	// From a camera that looks straight down, through a point of the screen.
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-
-		public Ray(Vector3 origin, Vector3 direction)
-		{
-			this.origin = origin;
-			this.direction = direction;
-		}
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit
@@ -130,7 +125,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			var c = transform.position;
-			return new Ray(new Vector3(c.x + (p.x - Screen.width / 2f) / pixels, c.y, c.z + (p.y - Screen.height / 2f) / pixels), new Vector3(0, -1, 0));
+			return new Ray { origin = new Vector3(c.x + (p.x - Screen.width / 2f) / pixels, c.y, c.z + (p.y - Screen.height / 2f) / pixels) };
 		}
 	}
 }

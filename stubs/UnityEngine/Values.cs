@@ -41,11 +41,10 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 	}
 
+	// Rotations are kept and copied, never applied: nothing here is drawn or turned.
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-
-		public static Quaternion identity => new Quaternion { w = 1 };
+		public static Quaternion identity => new Quaternion();
 	}
 
 	public struct Color

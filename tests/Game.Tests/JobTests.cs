@@ -93,7 +93,7 @@ public class JobTests
 		Assert.Equal(2, enemy.myHP);
 		Assert.Equal(1, Count("SnowBallBom(Clone)"));
 		Assert.Equal("Deezan beHurt", enemy.an1.state);
-		Assert.Equal(0, Count("SnowBall(Clone)"));
+		Assert.Equal(0, Count("onSnowBall(Clone)"));
 	}
 
 	[Fact]
@@ -124,7 +124,7 @@ public class JobTests
 		PlayerPrefs.SetInt("技能2強力購買量", 3);
 		onMyController.Maxload = 3;
 		Do("press Player OnSkillTwo");
-		var enemyBall = Spawn("SnowBall_D", -1.5f, 2.2f);
+		var enemyBall = Spawn("onSnowBall_deezan", -1.5f, 2.2f);
 		Frames(10);
 		Assert.Equal(0, onMyController.Maxload);
 		Assert.Equal(1, enemy1.myHP);
@@ -147,18 +147,18 @@ public class JobTests
 		Get<onDeeZan>("Enemy1").isAutoAttack = false;
 		PlayerPrefs.SetInt("技能3冰牆購買量", 1);
 		Do("press MainCamera CreatButton", "wait 0.04");
-		var wall = Obj("SnowWall(Clone)");
+		var wall = Obj("onSnowWallTriger(Clone)");
 		Assert.Equal(-2.8f, wall.transform.position.z, 3);
 		Assert.Equal(0, PlayerPrefs.GetInt("技能3冰牆購買量"));
 		for (int i = 0; i < 3; i++)
 		{
-			Spawn("SnowBall_D", 0, 0);
+			Spawn("onSnowBall_deezan", 0, 0);
 			Frames(5);
 		}
 		Assert.Equal(5, Get<onMyController>("Player").myHP);
 		Assert.False(wall);
 		Do("press MainCamera CreatButton", "wait 0.1");
-		Assert.Equal(0, Count("SnowWall(Clone)"));
+		Assert.Equal(0, Count("onSnowWallTriger(Clone)"));
 		Assert.True(Obj("MainCamera.ImageSkillLockForSkill3").activeSelf);
 	}
 
@@ -167,7 +167,7 @@ public class JobTests
 	{
 		Battle();
 		Frames(65);
-		var ball = Engine.Objects.First(o => o.name == "SnowBall_D(Clone)");
+		var ball = Engine.Objects.First(o => o.name == "onSnowBall_deezan(Clone)");
 		Assert.Equal(-30, ball.GetComponent<Rigidbody>().velocity.z);
 		var enemy = Get<onDeeZan2>("Enemy2");
 		enemy.isMoveTime = true;
@@ -189,7 +189,7 @@ public class JobTests
 	{
 		Battle();
 		var player = Get<onMyController>("Player");
-		Spawn("SnowBall_D", 0, -4);
+		Spawn("onSnowBall_deezan", 0, -4);
 		Frames(3);
 		Assert.Equal(4, player.myHP);
 		Assert.Equal(4, Get<Slider>("PlayerTrigger.hp").value);
@@ -216,14 +216,14 @@ public class JobTests
 		friend1.myMaxThrowForce = 0;
 		Frames(1);
 		Assert.Equal("Friend1 Fight", friend1.an1.state);
-		Assert.Equal(1, Count("SnowBall(Clone)"));
+		Assert.Equal(1, Count("onSnowBall(Clone)"));
 		friend1.myMaxThrowForce = 100;
 		friend1.isMoveTime = false;
-		Spawn("SnowBall", -4, -5);
-		Spawn("SnowBall_D", -4, -3);
-		Spawn("SnowBall_D", 4, -3);
+		Spawn("onSnowBall", -4, -5);
+		Spawn("onSnowBall_deezan", -4, -3);
+		Spawn("onSnowBall_deezan", 4, -3);
 		Frames(3);
-		Assert.Equal(1, Count("SnowBall(Clone)"));
+		Assert.Equal(1, Count("onSnowBall(Clone)"));
 		Assert.Equal(2, friend1.myHP);
 		Assert.Equal("Friend1 beHurt", friend1.an1.state);
 		Assert.Equal(2, friend2.myHP);
@@ -266,7 +266,7 @@ public class JobTests
 		Assert.Equal(1, BallsAt(m3));
 	}
 
-	static int BallsAt(Component thrower) => Engine.Objects.Count(o => o.name == "SnowBall(Clone)"
+	static int BallsAt(Component thrower) => Engine.Objects.Count(o => o.name == "onSnowBall(Clone)"
 		&& Vector3.Distance(o.transform.position, thrower.transform.Find("FirePoint").position) < 0.1f);
 
 	[Fact]
@@ -494,7 +494,7 @@ public class JobTests
 	public void Walls()
 	{
 		Battle();
-		var ball = Spawn("SnowBall_D", 19, 1.5f);
+		var ball = Spawn("onSnowBall_deezan", 19, 1.5f);
 		Frames(3);
 		Assert.False(ball);
 		GameObject.Instantiate(Obj("SnowBallBom"), new Vector3(0, 0, 0), Quaternion.identity);
