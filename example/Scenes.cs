@@ -93,8 +93,8 @@ public static class Scenes
 		wall.transform.position = new Vector3(19, 0.5f, 0);
 		wall.gameObject.AddComponent<Collider>();
 
-		var ball = Prefab<onSnowBall>("onSnowBall", "snowball");
-		var bom = Prefab<SnowBallBom>("SnowBallBom", "Untagged");
+		var ball = Ball<onSnowBall>("snowball");
+		var bom = Prefab<SnowBallBom>();
 		Script<onDeezanHealthMn>();
 
 		var player = Character<onMyController>("Player", 0, -6, ball);
@@ -102,21 +102,21 @@ public static class Scenes
 		player.myHP = 5;
 		player.myTeam = 1;
 		player.isAutoAttack = false;
-		player.mySkill2SnowBall = Prefab<Skill2SnowBall>("Skill2SnowBall", "Skill2SnowBall");
+		player.mySkill2SnowBall = Ball<Skill2SnowBall>("Skill2SnowBall");
 		player.mySkillPointTOP = Child(player.gameObject, "SkillPointTOP", 1, 1.2f);
 		player.mySkillPointTOP2 = Child(player.gameObject, "SkillPointTOP2", 0.5f, 1.2f);
 		player.mySkillPointTOP3 = Child(player.gameObject, "SkillPointTOP3", 0, 1.2f);
 		player.mySkillPointMid = Child(player.gameObject, "SkillPointMid", -0.5f, 1.2f);
 		player.mySkillPointDown = Child(player.gameObject, "SkillPointDown", -1, 1.2f);
-		player.mySkillSnowBallOneTop = Prefab<SkillOneSnowBallTOP>("SkillOneSnowBallTOP", "snowball");
-		player.mySkillSnowBallOneTop2 = Prefab<SkillOneSnowBallTOP2>("SkillOneSnowBallTOP2", "snowball");
-		player.mySkillSnowBallOneTop3 = Prefab<SkillOneSnowBallTOP3>("SkillOneSnowBallTOP3", "snowball");
-		player.mySkillSnowBallOneMid = Prefab<SkillOneSnowBallMid>("SkillOneSnowBallMid", "snowball");
-		player.mySkillSnowBallOneDown = Prefab<SkillOneSnowBallDown>("SkillOneSnowBallDown", "snowball");
-		Prefab<onSnowBallNew>("onSnowBallNew", "snowball");
+		player.mySkillSnowBallOneTop = Ball<SkillOneSnowBallTOP>("snowball");
+		player.mySkillSnowBallOneTop2 = Ball<SkillOneSnowBallTOP2>("snowball");
+		player.mySkillSnowBallOneTop3 = Ball<SkillOneSnowBallTOP3>("snowball");
+		player.mySkillSnowBallOneMid = Ball<SkillOneSnowBallMid>("snowball");
+		player.mySkillSnowBallOneDown = Ball<SkillOneSnowBallDown>("snowball");
+		Ball<onSnowBallNew>("snowball");
 		camera.FirePoint = player.myFirePoint;
-		camera.SnowWall = Prefab<onSnowWallTriger>("onSnowWallTriger", "Untagged");
-		camera.SnowWall.GetComponent<Collider>().radius = 1.5f;
+		camera.SnowWall = Prefab<onSnowWallTriger>();
+		camera.SnowWall.AddComponent<Collider>().radius = 1.5f;
 		var trigger = Trigger<onMyTeamTrigger>(player, "PlayerTrigger", bom);
 		trigger.hp = new GameObject("PlayerTrigger.hp").AddComponent<Slider>();
 		trigger.hp.value = player.myHP;
@@ -136,8 +136,8 @@ public static class Scenes
 		camera.myTeamMod = 1;
 
 		// The enemies face the player's side and throw toward it.
-		var enemyBall = Prefab<onSnowBall_deezan>("onSnowBall_deezan", "snowball_D");
-		var bomBig = Prefab<SnowBallBom>("SnowBallBomBig", "Untagged");
+		var enemyBall = Ball<onSnowBall_deezan>("snowball_D");
+		var bomBig = Prefab<SnowBallBom>("SnowBallBomBig");
 		Enemy<onDeeZan>("Enemy1", 0, 5, enemyBall, bom, bomBig);
 		Enemy<onDeeZan2>("Enemy2", -7, 9, enemyBall, bom, bomBig);
 		Enemy<onDeeZan3>("Enemy3", 7, 9, enemyBall, bom, bomBig);
@@ -219,13 +219,19 @@ public static class Scenes
 	}
 
 	// A prefab stays out of the running scene until Instantiate makes an active copy of it.
-	static GameObject Prefab<T>(string name, string tag) where T : MonoBehaviour, new()
+	static GameObject Prefab<T>(string name = null) where T : MonoBehaviour, new()
 	{
 		var o = Script<T>(name).gameObject;
+		o.SetActive(false);
+		return o;
+	}
+
+	static GameObject Ball<T>(string tag) where T : MonoBehaviour, new()
+	{
+		var o = Prefab<T>();
 		o.tag = tag;
 		o.AddComponent<Rigidbody>();
 		o.AddComponent<Collider>();
-		o.SetActive(false);
 		return o;
 	}
 
