@@ -94,9 +94,11 @@ public static class Commands
 		}
 	}
 
-	// A line for each active object: its place, what a player sees, and its scripts' simple fields.
+	// The scene and its time scale, then a line for each active object: its place, what a player
+	// sees, and its scripts' simple fields.
 	static void Show(string prefix)
 	{
+		Console.WriteLine(Application.loadedLevelName + ", time scale " + Time.timeScale);
 		foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy && o.name.StartsWith(prefix)))
 		{
 			var p = o.transform.position;
