@@ -38,7 +38,6 @@ public static class Scenes
 			loading.text.AddComponent<GUIText>();
 			Script<MainShopYan>();
 			Script<TeamYan>();
-			Script<IAPManager>();
 			Script<ShihowManager>();
 			Script<DateTimeTest>();
 			Script<GrandkaYanManager>();
@@ -49,6 +48,7 @@ public static class Scenes
 			Battle();
 		}
 		Script<Shop>();
+		Script<IAPManager>();
 		Script<DigitalController>();
 		foreach (var o in Engine.Objects.Skip(kept).ToList())
 		{
