@@ -113,7 +113,6 @@ public static class Scenes
 		player.mySkillSnowBallOneTop3 = Ball<SkillOneSnowBallTOP3>("snowball");
 		player.mySkillSnowBallOneMid = Ball<SkillOneSnowBallMid>("snowball");
 		player.mySkillSnowBallOneDown = Ball<SkillOneSnowBallDown>("snowball");
-		Ball<onSnowBallNew>("snowball");
 		camera.FirePoint = player.myFirePoint;
 		camera.SnowWall = Prefab<onSnowWallTriger>();
 		camera.SnowWall.AddComponent<Collider>().radius = 1.5f;
@@ -121,10 +120,11 @@ public static class Scenes
 		trigger.hp = new GameObject("PlayerTrigger.hp").AddComponent<Slider>();
 		trigger.hp.value = player.myHP;
 
-		var friend1 = Character<OnFriend1Controller>("Friend1", -4, -5, ball);
+		var friendBall = Ball<onSnowBallNew>("snowball");
+		var friend1 = Character<OnFriend1Controller>("Friend1", -4, -5, friendBall);
 		friend1.myTeam = 2;
 		Trigger<OnFriendTriger>(friend1, "Friend1Trigger", bom).gameObject.AddComponent<FriendDontShootMe>();
-		var friend2 = Character<OnFriend1Controller2>("Friend2", 4, -5, ball);
+		var friend2 = Character<OnFriend1Controller2>("Friend2", 4, -5, friendBall);
 		friend2.myTeam = 3;
 		Trigger<OnFriendTriger1>(friend2, "Friend2Trigger", bom).gameObject.AddComponent<FriendDontShootMe>();
 		// The teammates carry a controller as the player does, for onSnowBall to read; it does not run.

@@ -216,14 +216,16 @@ public class JobTests
 		friend1.myMaxThrowForce = 0;
 		Frames(1);
 		Assert.Equal("Friend1 Fight", friend1.an1.state);
-		Assert.Equal(1, Count("onSnowBall(Clone)"));
+		var thrown = Obj("onSnowBallNew(Clone)").transform;
+		var from = thrown.position;
 		friend1.myMaxThrowForce = 100;
 		friend1.isMoveTime = false;
 		Spawn("onSnowBall", -4, -5);
 		Spawn("onSnowBall_deezan", -4, -3);
 		Spawn("onSnowBall_deezan", 4, -3);
 		Frames(3);
-		Assert.Equal(1, Count("onSnowBall(Clone)"));
+		Assert.True(Vector3.Distance(from + new Vector3(-1, 0, 3), thrown.position) < 0.01f);
+		Assert.Equal(0, Count("onSnowBall(Clone)"));
 		Assert.Equal(2, friend1.myHP);
 		Assert.Equal("Friend1 beHurt", friend1.an1.state);
 		Assert.Equal(2, friend2.myHP);

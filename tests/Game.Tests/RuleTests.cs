@@ -50,7 +50,9 @@ public class RuleTests
 		Do("touch 100 700", "wait 0.04");
 		Assert.Equal(Color.green, friend.mySelectPlane.GetComponent<MeshRenderer>().material.color);
 		Do("release", "wait 0.04");
-		Assert.Contains(Engine.Objects, o => o.name == "onSnowBall(Clone)" && o.transform.position.x == friend.myFirePoint.transform.position.x);
+		var ball = Engine.Objects.Single(o => o.name == "onSnowBallNew(Clone)" && o.transform.position.Equals(friend.myFirePoint.transform.position));
+		Do("wait 0.04");
+		Assert.Equal(friend.myFirePoint.transform.position.z + 1, ball.transform.position.z, 3);
 	}
 
 	[Fact]
