@@ -4,6 +4,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
@@ -156,10 +158,33 @@ namespace UnityEngine
 		public static int width = 1280, height = 720;
 	}
 
-	// Kept for the life of the process.
+	// Kept for the life of the process, and between launches where the host names a file: read by
+	// Open when the host starts, written by Save when the game ends. One key a line: its kind
+	// (int, float, string), the key and the value, with a tab between them.
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+		static string file;
+
+		public static void Open(string path)
+		{
+			file = path;
+			foreach (var line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+			{
+				var part = line.Split('\t', 3);
+				prefs[part[1]] = part[0] == "int" ? int.Parse(part[2], CultureInfo.InvariantCulture)
+					: part[0] == "float" ? float.Parse(part[2], CultureInfo.InvariantCulture) : (object)part[2];
+			}
+		}
+
+		public static void Save()
+		{
+			if (file != null)
+			{
+				File.WriteAllLines(file, prefs.Select(p => (p.Value is int ? "int" : p.Value is float ? "float" : "string")
+					+ "\t" + p.Key + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
+			}
+		}
 
 		public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static float GetFloat(string key) => prefs.TryGetValue(key, out var v) && v is float f ? f : 0;
