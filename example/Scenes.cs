@@ -130,6 +130,8 @@ public static class Scenes
 		// The teammates carry a controller as the player does, for onSnowBall to read; it does not run.
 		var m2 = Character<M2>("M2", -9, -9, ball).gameObject;
 		var m3 = Character<M3>("M3", 9, -9, ball).gameObject;
+		m2.GetComponent<M2>().myTeam = 2;
+		m3.GetComponent<M3>().myTeam = 3;
 		m2.AddComponent<onMyController>().enabled = false;
 		m3.AddComponent<onMyController>().enabled = false;
 		camera.myTeam = new[] { null, player.gameObject, m2, m3 };

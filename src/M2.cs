@@ -36,15 +36,15 @@ public class M2 : MonoBehaviour {
 			UnityEngine.Object.Destroy(this.gameObject);
 		
 		}
-		myTeam = GameObject.Find ("MainCamera").GetComponent<onCameraForMoveObject> ().myTeamMod;
+		int myTeamMod = GameObject.Find ("MainCamera").GetComponent<onCameraForMoveObject> ().myTeamMod;
 		
-		if (myTeam == GameObject.Find ("MainCamera").GetComponent<onCameraForMoveObject> ().myTeamMod && Input.GetMouseButton (0)) {
+		if (myTeam == myTeamMod && Input.GetMouseButton (0)) {
 			if (myTeam == 2) { isAutoAttack=false;}
 			if (myTeam == 1 || myTeam == 3) { isAutoAttack = true ;}
 			
 			
 			
-		} else if (myTeam == GameObject.Find ("MainCamera").GetComponent<onCameraForMoveObject> ().myTeamMod && Input.GetMouseButtonUp (0)) {
+		} else if (myTeam == myTeamMod && Input.GetMouseButtonUp (0)) {
 			
 			UnityEngine.Object.Instantiate (mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
 		} else if (isAutoAttack ) {

@@ -38,10 +38,10 @@ public class M3 : MonoBehaviour
 		{
 			Destroy(gameObject);
 		}
-		myTeam = GameObject.Find("MainCamera").GetComponent<onCameraForMoveObject>().myTeamMod;
+		int myTeamMod = GameObject.Find("MainCamera").GetComponent<onCameraForMoveObject>().myTeamMod;
 		
 
-		if(myTeam == GameObject.Find("MainCamera").GetComponent<onCameraForMoveObject>().myTeamMod &&Input.GetMouseButton (0))
+		if(myTeam == myTeamMod &&Input.GetMouseButton (0))
 		{
 			if(myTeam == 3)
 			{
@@ -52,7 +52,7 @@ public class M3 : MonoBehaviour
 				isAutoAttack = true;
 			}
 		}
-		else if(myTeam == GameObject.Find("MainCamera").GetComponent<onCameraForMoveObject>().myTeamMod &&Input.GetMouseButtonUp (0))
+		else if(myTeam == myTeamMod &&Input.GetMouseButtonUp (0))
 		{
 			Instantiate (mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
 		}

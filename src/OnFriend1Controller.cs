@@ -43,7 +43,7 @@ public class OnFriend1Controller : MonoBehaviour
 			an1.SetTrigger ("Friend1 Win");
 			
 		}
-		if(myHP == 0)
+		if(myHP <= 0)
 		{
 			isAutoAttack = false;
 			an1.SetTrigger ("Friend1 Die");

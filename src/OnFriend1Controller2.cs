@@ -37,7 +37,7 @@ public class OnFriend1Controller2 : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(myHP == 0)
+		if(myHP <= 0)
 		{
 			isAutoAttack = false;
 			an1.SetTrigger ("FriendGigi Die");

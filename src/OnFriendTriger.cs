@@ -11,7 +11,7 @@ public class OnFriendTriger : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(myFatherObject.GetComponent<OnFriend1Controller>().myHP == 0)
+		if(myFatherObject.GetComponent<OnFriend1Controller>().myHP <= 0)
 		{
 			this.gameObject.SetActive (false);
 		}

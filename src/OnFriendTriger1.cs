@@ -10,7 +10,7 @@ public class OnFriendTriger1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if(myFatherObject.GetComponent<OnFriend1Controller2>().myHP == 0)
+		if(myFatherObject.GetComponent<OnFriend1Controller2>().myHP <= 0)
 		{
 			this.gameObject.SetActive (false);
 		}

@@ -130,12 +130,15 @@ public class onMyController : MonoBehaviour
 
     void Update()
     {
-        if (myHP == 0)
+        if (myHP <= 0)
         {
             an1.SetTrigger("PlayerDie");
             myDestroyTimer = myDestroyTimer + Time.deltaTime;
+            if (!PlayerIsDie)
+            {
+                aud.PlayOneShot(PlayerDieAudioClip);
+            }
             PlayerIsDie = true;
-            aud.PlayOneShot(PlayerDieAudioClip);
             if (myDestroyTimer > 1.5) //1.5秒後消失
             {
                 gameObject.SetActive(false);

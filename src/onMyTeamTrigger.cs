@@ -16,7 +16,7 @@ public class onMyTeamTrigger : MonoBehaviour
     {
         
 
-        if (myFatherObject.GetComponent<onMyController>().myHP == 0)
+        if (myFatherObject.GetComponent<onMyController>().myHP <= 0)
         {
             gameObject.SetActive(false);
         }

@@ -12,7 +12,7 @@ public class onSnowWallTriger : MonoBehaviour
 
     void Update()
     {
-        if (hp == 0)
+        if (hp <= 0)
         {
             Destroy(gameObject);
         }

@@ -150,11 +150,15 @@ public class JobTests
 		var wall = Obj("onSnowWallTriger(Clone)");
 		Assert.Equal(-2.8f, wall.transform.position.z, 3);
 		Assert.Equal(0, PlayerPrefs.GetInt("技能3冰牆購買量"));
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < 2; i++)
 		{
 			Spawn("onSnowBall_deezan", 0, 0);
 			Frames(5);
 		}
+		// Its last hit point takes two balls in one step.
+		Spawn("onSnowBall_deezan", 0, 0);
+		Spawn("onSnowBall_deezan", 0, 0);
+		Frames(5);
 		Assert.Equal(5, Get<onMyController>("Player").myHP);
 		Assert.False(wall);
 		Do("press MainCamera CreatButton", "wait 0.1");
@@ -198,9 +202,18 @@ public class JobTests
 		player.transform.position = new Vector3(0, 0.5f, 3);
 		Frames(1);
 		Assert.Equal(0, player.transform.position.z);
-		player.myHP = 0;
-		Frames(1);
+		// Two balls take its last hit point in one step.
+		player.myHP = 1;
+		Spawn("onSnowBall_deezan", 0, 1);
+		Spawn("onSnowBall_deezan", 0, 1);
+		Frames(3);
 		Assert.True(onMyController.PlayerIsDie);
+		Assert.False(Obj("PlayerTrigger").activeSelf);
+		var aud = Get<AudioSource>("Player.aud");
+		Assert.Equal("Player.PlayerDieAudioClip", aud.played.name);
+		aud.played = null;
+		Frames(1);
+		Assert.Null(aud.played);
 		Assert.Equal("Deezan Win", Get<onDeeZan3>("Enemy3").an1.trigger);
 		Do("wait 1.5");
 		Assert.False(player.gameObject.activeSelf);
@@ -259,13 +272,14 @@ public class JobTests
 		Do("touch 100 700", "wait 0.04");
 		Assert.False(m2.isAutoAttack);
 		Assert.True(m3.isAutoAttack);
-		camera.myTeamMod = 3;
-		Frames(1);
-		Assert.True(m2.isAutoAttack);
-		Assert.False(m3.isAutoAttack);
 		Do("release", "wait 0.04");
 		Assert.Equal(2, BallsAt(m2));
+		Assert.Equal(0, BallsAt(m3));
+		camera.myTeamMod = 3;
+		Do("touch 100 700", "wait 0.04", "release", "wait 0.04");
+		Assert.False(m3.isAutoAttack);
 		Assert.Equal(1, BallsAt(m3));
+		Assert.Equal(2, BallsAt(m2));
 	}
 
 	static int BallsAt(Component thrower) => Engine.Objects.Count(o => o.name == "onSnowBall(Clone)"
