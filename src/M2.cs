@@ -33,7 +33,7 @@ public class M2 : MonoBehaviour {
 	void Update () {
 		
 		if (myHP < 1) {			
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(this.gameObject);
 		
 		}
 		int myTeamMod = GameObject.Find ("MainCamera").GetComponent<onCameraForMoveObject> ().myTeamMod;
@@ -46,7 +46,7 @@ public class M2 : MonoBehaviour {
 			
 		} else if (myTeam == myTeamMod && Input.GetMouseButtonUp (0)) {
 			
-			UnityEngine.Object.Instantiate (mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
+			Instantiate (mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
 		} else if (isAutoAttack ) {
 			if (isMoveTime) {
 				 myDeeZanMove();
@@ -80,7 +80,7 @@ public class M2 : MonoBehaviour {
 	}
 	
 	public void myDeeZanThrowBall(){
-		UnityEngine.Object.Instantiate (mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
+		Instantiate (mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
 	
 	}
 }

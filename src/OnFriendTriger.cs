@@ -20,7 +20,7 @@ public class OnFriendTriger : MonoBehaviour
 	{
 		if (a.tag == "snowball_D") 
 		{
-			GameObject go1 = (GameObject)Instantiate (SnowBallBom, a.transform.position, a.transform.rotation);
+			Instantiate (SnowBallBom, a.transform.position, a.transform.rotation);
 			
 			Destroy (a.gameObject);
 

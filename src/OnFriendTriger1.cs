@@ -19,7 +19,7 @@ public class OnFriendTriger1 : MonoBehaviour {
 	{
 		if (a.tag == "snowball_D") 
 		{
-			GameObject go1 = (GameObject)Instantiate (SnowBallBom, a.transform.position, a.transform.rotation);
+			Instantiate (SnowBallBom, a.transform.position, a.transform.rotation);
 			
 			an1.Play ("FriendGigi beHurt");
 			Destroy (a.gameObject);

@@ -40,7 +40,7 @@ public class onCameraForMoveObject : MonoBehaviour
     {
         if(Creat==true)
         {
-            GameObject bullet = Instantiate(SnowWall, new Vector3(FirePoint.transform.position.x, 0.33f, FirePoint.transform.position.z + 2f), SnowWall.transform.rotation);
+            Instantiate(SnowWall, new Vector3(FirePoint.transform.position.x, 0.33f, FirePoint.transform.position.z + 2f), SnowWall.transform.rotation);
             Creat = false;
         }
 

@@ -132,7 +132,7 @@ public class onDeeZan2 : MonoBehaviour
     {
         if (other.tag == "snowball")
         {
-            GameObject bullet = Instantiate(mySnowBallBom, other.transform.position, mySnowBall.transform.rotation);//最後一個自由旋轉在撥你的旋轉
+            Instantiate(mySnowBallBom, other.transform.position, mySnowBall.transform.rotation);//最後一個自由旋轉在撥你的旋轉
             an1.Play("Deezan beHurt");
             Auds.PlayOneShot(Behitsound);
             myHP--;
@@ -141,7 +141,7 @@ public class onDeeZan2 : MonoBehaviour
         }
         if (other.tag == "Skill2SnowBall")
         {
-            GameObject bullet = Instantiate(mySnowBallBomBig, other.transform.position, mySnowBall.transform.rotation);//最後一個自由旋轉在撥你的旋轉
+            Instantiate(mySnowBallBomBig, other.transform.position, mySnowBall.transform.rotation);//最後一個自由旋轉在撥你的旋轉
             an1.Play("Deezan beHurt");
             Auds.PlayOneShot(Behitsound);
             myHP--;
@@ -153,7 +153,7 @@ public class onDeeZan2 : MonoBehaviour
     {
         an1.Play("DeezanFight");
         //實例化物件〔加上game〕
-        GameObject bullet = Instantiate(mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
+        Instantiate(mySnowBall, myFirePoint.transform.position, myFirePoint.transform.rotation);
     }
     //亂跑的指令
     public void myDeeZanMove()
