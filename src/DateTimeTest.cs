@@ -13,7 +13,7 @@ public class DateTimeTest : MonoBehaviour {
 
 	public Text ChanDowOnce;
 
-	private bool isgood = new bool();
+	private bool isgood;
 
 	void Start () {
 		isgood = true ;

@@ -9,7 +9,7 @@ public class ScreenFix : MonoBehaviour
 	void Awake()
 	{
 		Resources.UnloadUnusedAssets();
-		float screenAspect = (float)Screen.height / (float)Screen.width;
+		float screenAspect = (float)Screen.height / Screen.width;
 		float worldSpaceHeight = screenAspect * baseWidth / baseHeight * baseOrthographicSize;
 		this.GetComponent<Camera>().orthographicSize = Mathf.Max(worldSpaceHeight, baseOrthographicSize);
 	}

@@ -32,7 +32,6 @@ public class onCameraForMoveObject : MonoBehaviour
     {
         Creat = false;
         onMyController.Skill3buy = PlayerPrefs.GetInt("技能3冰牆購買量");
-        PlayerPrefs.GetInt("技能3冰牆購買量");
 
     }
 

@@ -19,7 +19,7 @@ public class onUGUI_Texturefollow : MonoBehaviour
     {
         if (target.gameObject)
         {
-            gameObject.transform.position = Camera.main.WorldToScreenPoint(target.GetComponent<Transform>().transform.position) + Offset;
+            gameObject.transform.position = Camera.main.WorldToScreenPoint(target.transform.position) + Offset;
         }
         else
         {
