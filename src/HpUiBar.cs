@@ -14,7 +14,7 @@ public class HpUiBar : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector2 screnPoint = Camera.main.WorldToScreenPoint (target.transform.position);
-		slider.GetComponent<RectTransform>().position = screnPoint + Vector2.up * offsetY;
+		Vector2 screenPoint = Camera.main.WorldToScreenPoint (target.transform.position);
+		slider.GetComponent<RectTransform>().position = screenPoint + Vector2.up * offsetY;
 	}
 }

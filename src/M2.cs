@@ -52,8 +52,8 @@ public class M2 : MonoBehaviour {
 				 myDeeZanMove();
 			}else{
 				if (myThrowForce >= myMaxThrowForce) {
-					float aaa = UnityEngine.Random.RandomRange(0 ,6);
-					if(aaa >2){			
+					float dirandomSearchMonster = UnityEngine.Random.RandomRange(0 ,6);
+					if(dirandomSearchMonster >2){			
 					isMoveTime = true ;					
 					myMoveTargetPoint.x = UnityEngine.Random.RandomRange(-17 , 17);
 					myMoveTargetPoint.y = 0.5f;

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class SnowBallBom : MonoBehaviour
 {
-    private int _mTemp = 0;
+    private int _frameCount = 0;
     void Update()
     {
-        _mTemp++;
-        if (_mTemp==10)
+        _frameCount++;
+        if (_frameCount==10)
         {
             Destroy(this.gameObject);
         }
