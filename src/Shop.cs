@@ -27,10 +27,10 @@ public class Shop : MonoBehaviour
     {
         CashMath = PlayerPrefs.GetInt("硬幣數量");
         ShopCash.text = CashMath.ToString();
-        //3. 每日簽到
+        //每日簽到
         ChanDowMath = PlayerPrefs.GetInt("簽到次數");
         ChanDow1.text = ChanDowMath.ToString();
-        //2.技能購買總數量
+        //技能購買總數量
         Skill1buy = PlayerPrefs.GetInt("技能1散射購買量");
         Skill2buy = PlayerPrefs.GetInt("技能2強力購買量");
         Skill3buy = PlayerPrefs.GetInt("技能3冰牆購買量");

@@ -60,7 +60,7 @@ public class onCameraForMoveObject : MonoBehaviour
 
             }
         }
-       //3. 技能3解放
+       //技能3解放
         if (PlayerPrefs.GetInt("技能3冰牆購買量") <= 0)
         {
             ImageSkillLockForSkill3.SetActive(true);

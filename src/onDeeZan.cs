@@ -57,9 +57,9 @@ public class onDeeZan : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        //2. 死亡計算
+        //死亡計算
         Monster1Die = 0;
-        //1. 血量
+        //血量
         myHP = onDeezanHealthMn.Deezan1Hp;        
     }
 

@@ -55,9 +55,9 @@ public class onDeeZan2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        //2. 死亡計算
+        //死亡計算
         Monster2Die = 0;
-        //1. 血量
+        //血量
         myHP = onDeezanHealthMn.Deezan2Hp;
     }
 

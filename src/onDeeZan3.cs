@@ -56,9 +56,9 @@ public class onDeeZan3 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        //2. 死亡計算
+        //死亡計算
         Monster3Die = 0;
-        //1. 血量
+        //血量
         myHP = onDeezanHealthMn.Deezan3Hp;
     }
 
